@@ -23,6 +23,7 @@ public partial class RMScript : RandomMap {
     string level = "true";
     string str1 = null;
     int rootTriggerID = -1;
+    int loopTriggerID = -1;
     int triggerID = -1;
     int armyID = -1;
     int playerArmyID = nPredefinedArmyID;
@@ -53,15 +54,15 @@ public partial class RMScript : RandomMap {
     if (!string.IsNullOrEmpty(strTargetLoc))
     {
       // The LOOP trigger re-sends the whole deploy army to the target every 19 seconds. It is
-      // created inactive and nothing here fires it.
+      // created inactive, and its id is passed to the MOVE effect below.
       if (bForceArmy == true)
       {
-        CreateTrigger(constString1 + (object) m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
+        loopTriggerID = CreateTrigger(constString1 + (object) m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
         TriggerCondition_Timer(19f);
         TriggerEffect_ArmyMove(playerID, playerArmyID, strTargetLoc, "true");
       }
       rootTriggerID = CreateTrigger(constString1 + (object) m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
-      TriggerEffect_ArmyMove(playerID, playerArmyID, strTargetLoc, "true");
+      TriggerEffect_ArmyMove(playerID, playerArmyID, strTargetLoc, "true", loopTriggerID);
     }
     triggerID = CreateTrigger(constString1 + (object) m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
     TriggerCondition_Timer(nSpawnInterval);
@@ -69,9 +70,9 @@ public partial class RMScript : RandomMap {
     // destroyed or moved more than 10 from its spot stops spawning.
     if (armyID > -1)
       TriggerCondition_ArmyDistanceToPoint(playerID, armyID, str1, "<", 10f);
-    // With "<=", a MaintainCount of 5 still lets a spawn fire at 5 units, so the camp can reach 6.
+    // Spawning stops once the player has MaintainCount of the deployed unit.
     if (MaintainCount > 0)
-      TriggerCondition_PlayerUnitCount(playerID, strDeployUnit, "<=", MaintainCount);
+      TriggerCondition_PlayerUnitCount(playerID, strDeployUnit, "<", MaintainCount);
     if (!string.IsNullOrEmpty(strReqQuestVar))
       TriggerCondition_QuestVarCheck(strReqQuestVar, "==", 0);
     // The population cap of 180 matches m_MaxPopAllowed, but it is written as a literal here, so
