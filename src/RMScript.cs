@@ -14,8 +14,7 @@ public partial class RMScript : RandomMap {
   {
     // Returns -1 and builds nothing when there is no area or factory unit, and the camp index is
     // not consumed.
-    if ((spawnArea == null) ||
-      (string.IsNullOrEmpty(strFactoryUnit) == true))
+    if (spawnArea == null || string.IsNullOrEmpty(strFactoryUnit))
       return -1;
     float x = 0.0f;
     float z = 0.0f;
@@ -28,43 +27,41 @@ public partial class RMScript : RandomMap {
     int armyID = -1;
     int playerArmyID = nPredefinedArmyID;
     if (playerArmyID == -1)
-      playerArmyID = CreateArmy(playerID, constString1 + (object) m_CurrentCampIndex + "_ARMY_DEPLOY");
-    ObjectDef objectDef = new ObjectDef(constString1 + (object) m_CurrentCampIndex + "_FACTORY");
+      playerArmyID = CreateArmy(playerID, constString1 + m_CurrentCampIndex + "_ARMY_DEPLOY");
+    ObjectDef objectDef = new ObjectDef(constString1 + m_CurrentCampIndex + "_FACTORY");
     objectDef.AddItem(strFactoryUnit, 1, 0.0f);
     objectDef.AddToClass(cSpawnerClass);
-    if ((double) nEdgeDist > 0.0)
+    if (nEdgeDist > 0.0f)
     {
-      Constraint constraint = (Constraint) new EdgeDistanceConstraint(constString1 + (object) m_CurrentCampIndex + "_EDGE", spawnArea, nEdgeDist);
-      objectDef.AddConstraint(constraint);
+      objectDef.AddConstraint(new EdgeDistanceConstraint(constString1 + m_CurrentCampIndex + "_EDGE", spawnArea, nEdgeDist));
     }
-    if ((double) nClassDist > 0.0)
+    if (nClassDist > 0.0f)
     {
-      Constraint constraint = (Constraint) new ClassDistanceConstraint(constString1 + (object) m_CurrentCampIndex + "_CLASS", cSpawnerClass, nClassDist);
-      objectDef.AddConstraint(constraint);
+      objectDef.AddConstraint(new ClassDistanceConstraint(constString1 + m_CurrentCampIndex + "_CLASS", cSpawnerClass, nClassDist));
     }
     objectDef.PlaceInArea(playerID, spawnArea, 1);
     // The spawn point is the factory's actual placed position, which can differ from any requested
     // spot because of the constraints above.
     GetUnitPosition(objectDef.GetUnitPlacedOfPlayer(playerID), out x, out z);
     str1 = GetTriggerLocationString(x, z);
-    armyID = CreateArmy(playerID, constString1 + (object) m_CurrentCampIndex + "_ARMY_SPAWN");
+    armyID = CreateArmy(playerID, constString1 + m_CurrentCampIndex + "_ARMY_SPAWN");
     AddUnitsToArmy(playerID, armyID, objectDef.mID);
     if (!string.IsNullOrEmpty(strCampGrouping))
-      UtilsAH_AddGrouping(playerID, strCampGrouping, (float) ((double) x + (double) offsetX), (float) ((double) z + (double) offsetZ), constString1, m_CurrentCampIndex, bRotate);
+      UtilsAH_AddGrouping(playerID, strCampGrouping, x + offsetX, z + offsetZ, constString1, m_CurrentCampIndex, bRotate);
     if (!string.IsNullOrEmpty(strTargetLoc))
     {
       // The LOOP trigger re-sends the whole deploy army to the target every 19 seconds. It is
       // created inactive, and its id is passed to the MOVE effect below.
-      if (bForceArmy == true)
+      if (bForceArmy)
       {
-        loopTriggerID = CreateTrigger(constString1 + (object) m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
+        loopTriggerID = CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
         TriggerCondition_Timer(19f);
         TriggerEffect_ArmyMove(playerID, playerArmyID, strTargetLoc, "true");
       }
-      rootTriggerID = CreateTrigger(constString1 + (object) m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
+      rootTriggerID = CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
       TriggerEffect_ArmyMove(playerID, playerArmyID, strTargetLoc, "true", loopTriggerID);
     }
-    triggerID = CreateTrigger(constString1 + (object) m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
+    triggerID = CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
     TriggerCondition_Timer(nSpawnInterval);
     // This condition is only added when a factory army exists, so a camp whose factory is
     // destroyed or moved more than 10 from its spot stops spawning.
@@ -86,12 +83,12 @@ public partial class RMScript : RandomMap {
       TriggerEffect_FireEvent(rootTriggerID);
     // A positive start delay creates the spawn trigger inactive and adds a one-shot START trigger
     // to fire it later. With a delay of 0 the spawn trigger runs from the start.
-    if ((double) nStartDelay > 0.0)
+    if (nStartDelay > 0.0f)
     {
       // This must run before the START trigger is created, while the spawn trigger is still the
       // current one.
       SetTriggerActive(false);
-      CreateTrigger(constString1 + (object) m_CurrentCampIndex + "_TRIGGER_START", true, false);
+      CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_START", true, false);
       TriggerCondition_Timer(nStartDelay);
       TriggerEffect_FireEvent(triggerID);
     }
@@ -121,12 +118,12 @@ public partial class RMScript : RandomMap {
         int moveTriggerID = -1;
         int playerArmyID = nPredefinedArmyID;
         if (playerArmyID == -1)
-            playerArmyID = CreateArmy(playerID, constString1 + (object)m_CurrentCampIndex + "_ARMY_DEPLOY");
+            playerArmyID = CreateArmy(playerID, constString1 + m_CurrentCampIndex + "_ARMY_DEPLOY");
 
         // factory
         if (!String.IsNullOrEmpty(strFactoryUnit))
         {
-            var factoryObjectDef = new ObjectDef(constString1 + (object)m_CurrentCampIndex + "_FACTORY");
+            var factoryObjectDef = new ObjectDef(constString1 + m_CurrentCampIndex + "_FACTORY");
             factoryObjectDef.AddItem(strFactoryUnit, 1, 0.0f);
             factoryObjectDef.SetMinDistance(minFactoryDistance);
             factoryObjectDef.SetMaxDistance(maxFactoryDistance);
@@ -141,7 +138,7 @@ public partial class RMScript : RandomMap {
             factoryObjectDef.PlaceAtLoc(playerID, locX, locZ, 1);
             RandomMap.GetUnitPosition(factoryObjectDef.GetUnitPlacedOfPlayer(playerID), out x, out z);
             str1 = RandomMap.GetTriggerLocationString(x, z);
-            factoryArmyID = RandomMap.CreateArmy(playerID, constString1 + (object)m_CurrentCampIndex + "_ARMY_SPAWN");
+            factoryArmyID = RandomMap.CreateArmy(playerID, constString1 + m_CurrentCampIndex + "_ARMY_SPAWN");
             RandomMap.AddUnitsToArmy(playerID, factoryArmyID, factoryObjectDef.mID);
         }
         else
@@ -155,21 +152,21 @@ public partial class RMScript : RandomMap {
 
 
         if (!string.IsNullOrEmpty(strCampGrouping))
-            UtilsAH_AddGrouping(playerID, strCampGrouping, (float)((double)x + (double)offsetX), (float)((double)z + (double)offsetZ), constString1, m_CurrentCampIndex, bRotate);
+            UtilsAH_AddGrouping(playerID, strCampGrouping, x + offsetX, z + offsetZ, constString1, m_CurrentCampIndex, bRotate);
         if (!String.IsNullOrEmpty(strTargetLoc))
         {
-            if (bForceArmy == true)
+            if (bForceArmy)
             {
                 // The LOOP trigger's id is passed to the MOVE effect below. When bForceArmy is
                 // false, -1 is passed instead.
-                rootTriggerID = RandomMap.CreateTrigger(constString1 + (object)m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
+                rootTriggerID = RandomMap.CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
                 RandomMap.TriggerCondition_Timer(nLoopDelay);
                 RandomMap.TriggerEffect_ArmyMove(playerID, playerArmyID, strTargetLoc, "true");
             }
-            moveTriggerID = CreateTrigger(constString1 + (object)m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
+            moveTriggerID = CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
             TriggerEffect_ArmyMove(playerID, playerArmyID, strTargetLoc, "true", rootTriggerID);
         }
-        triggerID = RandomMap.CreateTrigger(constString1 + (object)m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
+        triggerID = RandomMap.CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
         // Spawn intervals of 5 or less get trigger priority 4; longer intervals keep the default
         // priority.
         if (nSpawnInterval <= 5)
@@ -192,10 +189,10 @@ public partial class RMScript : RandomMap {
             TriggerEffect_FireEvent(moveTriggerID);
         // The inactive flag is set while the spawn trigger is still the current trigger, so this
         // must come before the START trigger is created.
-        if ((double)nStartDelay > 0.0)
+        if (nStartDelay > 0.0f)
         {
             RandomMap.SetTriggerActive(false);
-            RandomMap.CreateTrigger(constString1 + (object)m_CurrentCampIndex + "_TRIGGER_START", true, false);
+            RandomMap.CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_START", true, false);
             RandomMap.TriggerCondition_Timer(nStartDelay);
             RandomMap.TriggerEffect_FireEvent(triggerID);
         }
@@ -391,7 +388,7 @@ public partial class RMScript : RandomMap {
                 // Patches keep 6 away from trees, so the forest mix painted above survives near
                 // the woods.
                 player1Location.AddConstraint(majorConstraint);
-                player1Location.SetMix(this.baseMix.ToString());
+                player1Location.SetMix(this.baseMix);
                 player1Location.Build();
             }
         }
@@ -410,7 +407,7 @@ public partial class RMScript : RandomMap {
                 player1Location.SetCoherence(0.3f);
                 player1Location.SetSmoothDistance(1);
                 player1Location.AddConstraint(majorConstraint);
-                player1Location.SetMix(this.baseMix.ToString());
+                player1Location.SetMix(this.baseMix);
                 player1Location.Build();
             }
         }

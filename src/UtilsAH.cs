@@ -9,6 +9,6 @@ public partial class RMScript
     private void UtilsAH_AddGrouping(int playerID, string strGrouping, float x, float z, string constString, int nIndex, bool bRotate)
     {
         float rotation = bRotate ? Random.Shared.NextSingle() * 360f : 0.0f;
-        PlaceGrouping(playerID, constString + (object) nIndex + "_GROUPING", strGrouping, x, z, rotation);
+        PlaceGrouping(playerID, constString + nIndex + "_GROUPING", strGrouping, x, z, rotation);
     }
 }

@@ -160,7 +160,7 @@ public partial class RMScript
     /// </summary>
     private void UtilsCH_SetWallsEnabled(int playerID, int nCivIndex, bool bEnabled)
     {
-        CreateTrigger("UtilsCH_WALLS_" + (object) m_CurrentCHTriggerIndex++, true, true);
+        CreateTrigger("UtilsCH_WALLS_" + m_CurrentCHTriggerIndex++, true, true);
         foreach (string wall in m_Civs.First(civ => civ.TechRow == nCivIndex).Walls)
         {
             if (bEnabled)
@@ -177,7 +177,7 @@ public partial class RMScript
     private void UtilsCH_UpgradeTech(int playerID, TechLevelSet techLevelSet, float nDelay)
     {
         int nCivIndex = UtilsCH_GetCivArrayIndex(playerID);
-        CreateTrigger("UtilsCH_TECH_" + (object) m_CurrentCHTriggerIndex++, true, false);
+        CreateTrigger("UtilsCH_TECH_" + m_CurrentCHTriggerIndex++, true, false);
         TriggerCondition_Timer(nDelay);
         TriggerEffect_SetTechStatus(playerID, m_TechData_Start[nCivIndex], m_TechStatusActive);
         // Level 1 is the first age, so each level above it adds one age column.

@@ -27,7 +27,7 @@ public partial class RMScript
     {
         foreach (var nugget in PlacedObjects.Where(o => o.Proto.Contains("Nugget")).Select(o => (o.Player, o.Proto)).Distinct().ToList())
         {
-            CreateTrigger("UtilsGT_NUGGET_" + (object) _gtCurrentTrackingIndex++, true, true);
+            CreateTrigger("UtilsGT_NUGGET_" + _gtCurrentTrackingIndex++, true, true);
             TriggerEffect_ModifyProtounit(nugget.Player, nugget.Proto, ModifyProtoUnitFields.Hitpoints, _gtNuggetHp[_gtTier], "Assign");
             TriggerEffect_ModifyProtounit(nugget.Player, nugget.Proto, ModifyProtoUnitFields.MeleeDps, _gtNuggetMeleeDps[_gtTier], "Assign");
             TriggerEffect_ModifyProtounit(nugget.Player, nugget.Proto, ModifyProtoUnitFields.RangedDps, _gtNuggetRangedDps[_gtTier], "Assign");
