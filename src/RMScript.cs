@@ -18,55 +18,54 @@ public partial class RMScript : RandomMap {
       return -1;
     float x = 0.0f;
     float z = 0.0f;
-    string constString1 = "UtilsCA_CAMPA_";
-    string level = "true";
-    string str1 = null;
+    string namePrefix = "UtilsCA_CAMPA_";
+    string spawnLoc = null;
     int rootTriggerID = -1;
     int loopTriggerID = -1;
     int triggerID = -1;
     int armyID = -1;
     int playerArmyID = nPredefinedArmyID;
     if (playerArmyID == -1)
-      playerArmyID = CreateArmy(playerID, constString1 + m_CurrentCampIndex + "_ARMY_DEPLOY");
-    ObjectDef objectDef = new ObjectDef(constString1 + m_CurrentCampIndex + "_FACTORY");
+      playerArmyID = CreateArmy(playerID, namePrefix + m_CurrentCampIndex + "_ARMY_DEPLOY");
+    ObjectDef objectDef = new ObjectDef(namePrefix + m_CurrentCampIndex + "_FACTORY");
     objectDef.AddItem(strFactoryUnit, 1, 0.0f);
     objectDef.AddToClass(cSpawnerClass);
     if (nEdgeDist > 0.0f)
     {
-      objectDef.AddConstraint(new EdgeDistanceConstraint(constString1 + m_CurrentCampIndex + "_EDGE", spawnArea, nEdgeDist));
+      objectDef.AddConstraint(new EdgeDistanceConstraint(namePrefix + m_CurrentCampIndex + "_EDGE", spawnArea, nEdgeDist));
     }
     if (nClassDist > 0.0f)
     {
-      objectDef.AddConstraint(new ClassDistanceConstraint(constString1 + m_CurrentCampIndex + "_CLASS", cSpawnerClass, nClassDist));
+      objectDef.AddConstraint(new ClassDistanceConstraint(namePrefix + m_CurrentCampIndex + "_CLASS", cSpawnerClass, nClassDist));
     }
     objectDef.PlaceInArea(playerID, spawnArea, 1);
     // The spawn point is the factory's actual placed position, which can differ from any requested
     // spot because of the constraints above.
     GetUnitPosition(objectDef.GetUnitPlacedOfPlayer(playerID), out x, out z);
-    str1 = GetTriggerLocationString(x, z);
-    armyID = CreateArmy(playerID, constString1 + m_CurrentCampIndex + "_ARMY_SPAWN");
+    spawnLoc = GetTriggerLocationString(x, z);
+    armyID = CreateArmy(playerID, namePrefix + m_CurrentCampIndex + "_ARMY_SPAWN");
     AddUnitsToArmy(playerID, armyID, objectDef.mID);
     if (!string.IsNullOrEmpty(strCampGrouping))
-      UtilsAH_AddGrouping(playerID, strCampGrouping, x + offsetX, z + offsetZ, constString1, m_CurrentCampIndex, bRotate);
+      UtilsAH_AddGrouping(playerID, strCampGrouping, x + offsetX, z + offsetZ, namePrefix, m_CurrentCampIndex, bRotate);
     if (!string.IsNullOrEmpty(strTargetLoc))
     {
       // The LOOP trigger re-sends the whole deploy army to the target every 19 seconds. It is
       // created inactive, and its id is passed to the MOVE effect below.
       if (bForceArmy)
       {
-        loopTriggerID = CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
+        loopTriggerID = CreateTrigger(namePrefix + m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
         TriggerCondition_Timer(19f);
         TriggerEffect_ArmyMove(playerID, playerArmyID, strTargetLoc, "true");
       }
-      rootTriggerID = CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
+      rootTriggerID = CreateTrigger(namePrefix + m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
       TriggerEffect_ArmyMove(playerID, playerArmyID, strTargetLoc, "true", loopTriggerID);
     }
-    triggerID = CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
+    triggerID = CreateTrigger(namePrefix + m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
     TriggerCondition_Timer(nSpawnInterval);
     // This condition is only added when a factory army exists, so a camp whose factory is
     // destroyed or moved more than 10 from its spot stops spawning.
     if (armyID > -1)
-      TriggerCondition_ArmyDistanceToPoint(playerID, armyID, str1, "<", 10f);
+      TriggerCondition_ArmyDistanceToPoint(playerID, armyID, spawnLoc, "<", 10f);
     // Spawning stops once the player has MaintainCount of the deployed unit.
     if (MaintainCount > 0)
       TriggerCondition_PlayerUnitCount(playerID, strDeployUnit, "<", MaintainCount);
@@ -77,7 +76,7 @@ public partial class RMScript : RandomMap {
     TriggerCondition_PlayerPopulation(playerID, "<", 180);
     // Once the quest variable ATTACK_COMPLETE becomes nonzero, every camp stops spawning.
     TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
-    TriggerEffect_ArmyDeploy(playerID, playerArmyID, strDeployUnit, str1, 1, level);
+    TriggerEffect_ArmyDeploy(playerID, playerArmyID, strDeployUnit, spawnLoc, 1, "true");
     // Each spawn fires the MOVE trigger, so newly deployed units are sent on toward the target.
     if (rootTriggerID > -1)
       TriggerEffect_FireEvent(rootTriggerID);
@@ -88,7 +87,7 @@ public partial class RMScript : RandomMap {
       // This must run before the START trigger is created, while the spawn trigger is still the
       // current one.
       SetTriggerActive(false);
-      CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_START", true, false);
+      CreateTrigger(namePrefix + m_CurrentCampIndex + "_TRIGGER_START", true, false);
       TriggerCondition_Timer(nStartDelay);
       TriggerEffect_FireEvent(triggerID);
     }
@@ -109,21 +108,20 @@ public partial class RMScript : RandomMap {
     {
         float x = 0.0f;
         float z = 0.0f;
-        string constString1 = "UtilsCA_CAMPL_";
-        string level = "true";
-        string str1 = null;
+        string namePrefix = "UtilsCA_CAMPL_";
+        string spawnLoc = null;
         int rootTriggerID = -1;
         int triggerID = -1;
         int factoryArmyID = -1;
         int moveTriggerID = -1;
         int playerArmyID = nPredefinedArmyID;
         if (playerArmyID == -1)
-            playerArmyID = CreateArmy(playerID, constString1 + m_CurrentCampIndex + "_ARMY_DEPLOY");
+            playerArmyID = CreateArmy(playerID, namePrefix + m_CurrentCampIndex + "_ARMY_DEPLOY");
 
         // factory
         if (!String.IsNullOrEmpty(strFactoryUnit))
         {
-            var factoryObjectDef = new ObjectDef(constString1 + m_CurrentCampIndex + "_FACTORY");
+            var factoryObjectDef = new ObjectDef(namePrefix + m_CurrentCampIndex + "_FACTORY");
             factoryObjectDef.AddItem(strFactoryUnit, 1, 0.0f);
             factoryObjectDef.SetMinDistance(minFactoryDistance);
             factoryObjectDef.SetMaxDistance(maxFactoryDistance);
@@ -137,8 +135,8 @@ public partial class RMScript : RandomMap {
             }
             factoryObjectDef.PlaceAtLoc(playerID, locX, locZ, 1);
             RandomMap.GetUnitPosition(factoryObjectDef.GetUnitPlacedOfPlayer(playerID), out x, out z);
-            str1 = RandomMap.GetTriggerLocationString(x, z);
-            factoryArmyID = RandomMap.CreateArmy(playerID, constString1 + m_CurrentCampIndex + "_ARMY_SPAWN");
+            spawnLoc = RandomMap.GetTriggerLocationString(x, z);
+            factoryArmyID = RandomMap.CreateArmy(playerID, namePrefix + m_CurrentCampIndex + "_ARMY_SPAWN");
             RandomMap.AddUnitsToArmy(playerID, factoryArmyID, factoryObjectDef.mID);
         }
         else
@@ -147,26 +145,26 @@ public partial class RMScript : RandomMap {
             // use the same units as a placed factory's position.
             x = RandomMap.XFractionToMeters(locX);
             z = RandomMap.ZFractionToMeters(locZ);
-            str1 = RandomMap.GetTriggerLocationString(x, z);
+            spawnLoc = RandomMap.GetTriggerLocationString(x, z);
         }
 
 
         if (!string.IsNullOrEmpty(strCampGrouping))
-            UtilsAH_AddGrouping(playerID, strCampGrouping, x + offsetX, z + offsetZ, constString1, m_CurrentCampIndex, bRotate);
+            UtilsAH_AddGrouping(playerID, strCampGrouping, x + offsetX, z + offsetZ, namePrefix, m_CurrentCampIndex, bRotate);
         if (!String.IsNullOrEmpty(strTargetLoc))
         {
             if (bForceArmy)
             {
                 // The LOOP trigger's id is passed to the MOVE effect below. When bForceArmy is
                 // false, -1 is passed instead.
-                rootTriggerID = RandomMap.CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
+                rootTriggerID = RandomMap.CreateTrigger(namePrefix + m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
                 RandomMap.TriggerCondition_Timer(nLoopDelay);
                 RandomMap.TriggerEffect_ArmyMove(playerID, playerArmyID, strTargetLoc, "true");
             }
-            moveTriggerID = CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
+            moveTriggerID = CreateTrigger(namePrefix + m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
             TriggerEffect_ArmyMove(playerID, playerArmyID, strTargetLoc, "true", rootTriggerID);
         }
-        triggerID = RandomMap.CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
+        triggerID = RandomMap.CreateTrigger(namePrefix + m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
         // Spawn intervals of 5 or less get trigger priority 4; longer intervals keep the default
         // priority.
         if (nSpawnInterval <= 5)
@@ -177,14 +175,14 @@ public partial class RMScript : RandomMap {
         // Without a factory there is no spawner army, so spawning here depends only on the timer
         // and the remaining conditions.
         if (factoryArmyID > -1)
-            RandomMap.TriggerCondition_ArmyDistanceToPoint(playerID, factoryArmyID, str1, "<", 10);
+            RandomMap.TriggerCondition_ArmyDistanceToPoint(playerID, factoryArmyID, spawnLoc, "<", 10);
         if (MaintainCount > 0)
             RandomMap.TriggerCondition_PlayerUnitCount(playerID, strDeployUnit, "<", MaintainCount);
         if (!String.IsNullOrEmpty(strReqQuestVar))
             RandomMap.TriggerCondition_QuestVarCheck(strReqQuestVar, "==", 0);
         TriggerCondition_PlayerPopulation(playerID, "<", 180);
         TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
-        TriggerEffect_ArmyDeploy(playerID, playerArmyID, strDeployUnit, str1, 1, level);
+        TriggerEffect_ArmyDeploy(playerID, playerArmyID, strDeployUnit, spawnLoc, 1, "true");
         if (moveTriggerID > -1)
             TriggerEffect_FireEvent(moveTriggerID);
         // The inactive flag is set while the spawn trigger is still the current trigger, so this
@@ -192,7 +190,7 @@ public partial class RMScript : RandomMap {
         if (nStartDelay > 0.0f)
         {
             RandomMap.SetTriggerActive(false);
-            RandomMap.CreateTrigger(constString1 + m_CurrentCampIndex + "_TRIGGER_START", true, false);
+            RandomMap.CreateTrigger(namePrefix + m_CurrentCampIndex + "_TRIGGER_START", true, false);
             RandomMap.TriggerCondition_Timer(nStartDelay);
             RandomMap.TriggerEffect_FireEvent(triggerID);
         }

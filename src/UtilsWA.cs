@@ -12,13 +12,13 @@ public partial class RMScript
     private void UtilsWA_SpawnWave(float firstSpawnTime, int nPlayerID, string unitName, int unitCount, int nExtraTime, float nAddedTime,
         List<string> fromLocations, List<string> targetLocations)
     {
-        string constString1 = "UtilsWA_WAVE_" + m_CurrentWaveIndex;
+        string namePrefix = "UtilsWA_WAVE_" + m_CurrentWaveIndex;
         List<int> armyIDs = new List<int>();
         for (int index = 0; index < fromLocations.Count; ++index)
-            armyIDs.Add(CreateArmy(nPlayerID, constString1 + "_ARMY_" + index));
+            armyIDs.Add(CreateArmy(nPlayerID, namePrefix + "_ARMY_" + index));
         for (int send = 0; send <= nExtraTime; ++send)
         {
-            CreateTrigger(constString1 + "_SEND_" + send, true, false);
+            CreateTrigger(namePrefix + "_SEND_" + send, true, false);
             TriggerCondition_Timer(firstSpawnTime + send * nAddedTime);
             for (int index = 0; index < fromLocations.Count; ++index)
             {
