@@ -71,9 +71,7 @@ public partial class RMScript : RandomMap {
       TriggerCondition_PlayerUnitCount(playerID, strDeployUnit, "<", MaintainCount);
     if (!string.IsNullOrEmpty(strReqQuestVar))
       TriggerCondition_QuestVarCheck(strReqQuestVar, "==", 0);
-    // The population cap of 180 matches m_MaxPopAllowed, but it is written as a literal here, so
-    // changing the field does not change this check.
-    TriggerCondition_PlayerPopulation(playerID, "<", 180);
+    TriggerCondition_PlayerPopulation(playerID, "<", m_MaxPopAllowed);
     // Once the quest variable ATTACK_COMPLETE becomes nonzero, every camp stops spawning.
     TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
     TriggerEffect_ArmyDeploy(playerID, playerArmyID, strDeployUnit, spawnLoc, 1, "true");
@@ -180,7 +178,7 @@ public partial class RMScript : RandomMap {
             RandomMap.TriggerCondition_PlayerUnitCount(playerID, strDeployUnit, "<", MaintainCount);
         if (!String.IsNullOrEmpty(strReqQuestVar))
             RandomMap.TriggerCondition_QuestVarCheck(strReqQuestVar, "==", 0);
-        TriggerCondition_PlayerPopulation(playerID, "<", 180);
+        TriggerCondition_PlayerPopulation(playerID, "<", m_MaxPopAllowed);
         TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
         TriggerEffect_ArmyDeploy(playerID, playerArmyID, strDeployUnit, spawnLoc, 1, "true");
         if (moveTriggerID > -1)
