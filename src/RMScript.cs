@@ -362,11 +362,11 @@ public partial class RMScript : RandomMap {
 
         // The full-map area paints the forest mix first, and the base patches are then laid over
         // it.
-        Area forestMix = new Area("BaseMap");
-        forestMix.SetSize(1f, 1f);
-        forestMix.SetLocation(0.5f, 0.5f);
-        forestMix.SetMix(this.forestMix);
-        forestMix.Build();
+        Area baseMap = new Area("BaseMap");
+        baseMap.SetSize(1f, 1f);
+        baseMap.SetLocation(0.5f, 0.5f);
+        baseMap.SetMix(forestMix);
+        baseMap.Build();
         // A 5 by 5 grid at 0.1, 0.3, 0.5, 0.7 and 0.9 of the map. For example, x=3 gives locX 0.1
         // + 2×0.2 = 0.5.
         for (int x = 1; x <= 5; ++x)
